@@ -459,6 +459,7 @@ public class PlayerControls : MonoBehaviour
         UpdateTimers();
         GetUp();
         CheckForGameOver();
+        VitaControls();
 
 
         if (isDown == true)
