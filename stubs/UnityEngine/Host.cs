@@ -197,7 +197,8 @@ namespace UnityEngine
         public static int Range(int min, int max) => source.Next(min, max);
 
         /// <summary>A number from min to max, both included.</summary>
-        public static float Range(float min, float max) => min + (float)source.NextDouble() * (max - min);
+        public static float Range(float min, float max) =>
+            min + (float)(source.Next(0, int.MaxValue) / (double)(int.MaxValue - 1)) * (max - min);
     }
 
     public static class PlayerPrefs

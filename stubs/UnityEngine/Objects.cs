@@ -60,8 +60,6 @@ namespace UnityEngine
 
         internal override bool IsDestroyed => destroyed || (parent != null && parent.IsDestroyed);
 
-        public bool activeSelf => active;
-
         /// <summary>Shown, updated and clickable only while it and all its parents are active.</summary>
         public bool activeInHierarchy => active && !IsDestroyed && (parent == null || parent.activeInHierarchy);
 
