@@ -110,6 +110,7 @@ public class SceneControls : MonoBehaviour
 	public void ResumeButton ()
 	{
 		crowdMusic.Play ();
+		roundControlsScript.musicPaused = false;
 		Time.timeScale = 1;
 		gamePad.SetActive (true);
 		pauseScene.SetActive (false);

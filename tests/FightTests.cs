@@ -127,7 +127,7 @@ public class FightTests
     }
 
     [Fact]
-    public void PauseFreezesTheRoundAndQuitGoesToTheMainMenu()
+    public void PauseFreezesTheRoundResumeBringsBackItsSoundsAndQuitGoesToTheMainMenu()
     {
         Play.Fight(1);
         Play.Do("press Escape");
@@ -139,6 +139,10 @@ public class FightTests
         Play.Do("click Resume", "wait 1");
         Assert.False(Play.Shown("Pause"));
         Assert.NotEqual(clock, Play.Text("Timer"));
+        Player.healthBar.value = 2;
+        Play.Do("wait 1.5"); // its punch lands at 7.4 s
+        Assert.True(Player.isDown);
+        Assert.True(Play.Get<AudioSource>("PlayerCounting").isPlaying);
         Play.Do("press Escape", "click Quit", "wait 0.1");
         Assert.Equal(0, Application.loadedLevel);
         Assert.Equal(1, Time.timeScale);
