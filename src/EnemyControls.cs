@@ -821,6 +821,8 @@ public class EnemyControls : MonoBehaviour {
 			// Damage applies 0.4 s after the call. A block raised by the routine within that
 			// window no longer stops this hit.
 			yield return new WaitForSeconds(0.4f);
+			// A blow landing after another has emptied the bar does nothing, as on a fighter who is down.
+			if (healthBar.value <= 0) yield break;
 			AddPunchLandedCount (); //for percent game
 			points.AddPlayerPoints();  //parallel count 
 			points.AddSuperPoints();  //parallel count 
@@ -861,6 +863,7 @@ public class EnemyControls : MonoBehaviour {
 			gameObject.GetComponent<AudioSource> ().PlayOneShot (missSound, 0.3f);
 		} else  {
 			yield return new WaitForSeconds(0.4f);
+			if (healthBar.value <= 0) yield break;
 			AddPunchLandedCount (); //for percent game
 			points.AddPlayerPoints();  //parallel count 
 			points.AddSuperPoints();  //parallel count 
@@ -896,6 +899,7 @@ public class EnemyControls : MonoBehaviour {
 			gameObject.GetComponent<AudioSource> ().PlayOneShot (missSound, 0.3f);
 		}else {
 			yield return new WaitForSeconds(0.4f);
+			if (healthBar.value <= 0) yield break;
 			AddPunchLandedCount (); //for percent game
 			points.AddPlayerPoints();  //parallel count 
 			points.AddSuperPoints();  //parallel count 
@@ -929,6 +933,7 @@ public class EnemyControls : MonoBehaviour {
 			gameObject.GetComponent<AudioSource> ().PlayOneShot (missSound, 0.5f);
 		} else {
 			yield return new WaitForSeconds(0.4f);
+			if (healthBar.value <= 0) yield break;
 			AddPunchLandedCount (); //for percent game
 			points.AddPlayerPoints();  //parallel count 
 			points.AddSuperPoints();  //parallel count 
@@ -961,6 +966,7 @@ public class EnemyControls : MonoBehaviour {
 			gameObject.GetComponent<AudioSource> ().PlayOneShot (missSound, 0.3f);
 		} else {
 			yield return new WaitForSeconds(0.6f);
+			if (healthBar.value <= 0) yield break;
 			AddPunchLandedCount (); //for percent game
 			points.AddPlayerPoints();  //parallel count 
 			points.AddSuperPoints();  //parallel count 

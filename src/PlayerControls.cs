@@ -245,6 +245,8 @@ public class PlayerControls : MonoBehaviour
             healthBar.value = healthBar.value - 1;
             points.SubtractPlayerPoints();
             AddBlockCount();
+            if (healthBar.value <= 0)
+                timesKnockedDown++;
         }
         else if(isDodging)
         {
@@ -286,6 +288,8 @@ public class PlayerControls : MonoBehaviour
             healthBar.value = healthBar.value - 1;
             points.SubtractPlayerPoints();
             AddBlockCount();
+            if (healthBar.value <= 0)
+                timesKnockedDown++;
         }
         else if (isDodging)
         {

@@ -65,6 +65,8 @@ public class Points : MonoBehaviour
         // Scores may go negative briefly between frames; they are clamped back to zero here.
         if (playerPoints < 0)
             playerPoints = 0;
+        if (superPoints < 0)
+            superPoints = 0;
 
         // 100 super points become one extra super; any excess is dropped. Example: 110 becomes 0
         // plus one super.

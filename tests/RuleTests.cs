@@ -52,8 +52,9 @@ public class RuleTests
     {
         Play.Fight(1);
         Enemy.healthBar.value = 1;
-        Play.Do("wait 2.8", "click A", "wait 0.5");
+        Play.Do("wait 2.8", "click A", "click Super", "wait 0.7"); // the super lands once it is down
         Assert.True(Enemy.isDown);
+        Assert.Equal(1, Enemy.timesKnockedDown);
         Assert.True(Play.Shown("EnemyCount"));
         Play.Do("wait 9");
         Assert.False(Enemy.isDown);
@@ -69,8 +70,8 @@ public class RuleTests
 
         Play.Fight(1);
         Player.timesKnockedDown = 2;
-        Player.healthBar.value = 2;
-        Play.Do("wait 2.4");
+        Player.healthBar.value = 1;
+        Play.Do("press Down", "wait 2.4"); // a blocked punch that empties the bar counts too
         Assert.Equal("TKO", Play.Text("PlayerCount"));
         Play.Do("wait 5.1");
         Assert.True(Play.Shown("GameOver"));
