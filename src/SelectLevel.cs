@@ -30,10 +30,10 @@ public void Level1Button()
     {
 	// Requires an object tagged "Ads" with a BannerAd; the banner is hidden before the fight scene
 	// loads.
-	GameObject otherObj5 = GameObject.FindGameObjectWithTag("Ads") as GameObject;
-	BannerAd LevelSelectScript5 = otherObj5.GetComponent<BannerAd>();
+	GameObject ad = GameObject.FindGameObjectWithTag("Ads");
+	BannerAd bannerAd = ad.GetComponent<BannerAd>();
 	levelClicked = 1;
-	LevelSelectScript5.HideBanner();
+	bannerAd.HideBanner();
 	Application.LoadLevel(2);
 	}
 	public void Level2Button()
@@ -45,10 +45,10 @@ public void Level1Button()
 		}
 		
 		else {	
-	GameObject otherObj5 = GameObject.FindGameObjectWithTag("Ads") as GameObject;
-	BannerAd LevelSelectScript5 = otherObj5.GetComponent<BannerAd>();
+	GameObject ad = GameObject.FindGameObjectWithTag("Ads");
+	BannerAd bannerAd = ad.GetComponent<BannerAd>();
 	levelClicked = 2;
-	LevelSelectScript5.HideBanner();
+	bannerAd.HideBanner();
 	Application.LoadLevel(2);
 	}
 }
@@ -60,10 +60,10 @@ public void Level1Button()
 		}
 		
 		else {	
-	GameObject otherObj5 = GameObject.FindGameObjectWithTag("Ads") as GameObject;
-	BannerAd LevelSelectScript5 = otherObj5.GetComponent<BannerAd>();
+	GameObject ad = GameObject.FindGameObjectWithTag("Ads");
+	BannerAd bannerAd = ad.GetComponent<BannerAd>();
 	levelClicked = 3;
-			LevelSelectScript5.HideBanner();
+			bannerAd.HideBanner();
 	Application.LoadLevel(2);
 	}
 	}
@@ -75,10 +75,10 @@ public void Level1Button()
 		}
 		
 		else {	
-	GameObject otherObj5 = GameObject.FindGameObjectWithTag("Ads") as GameObject;
-	BannerAd LevelSelectScript5 = otherObj5.GetComponent<BannerAd>();
+	GameObject ad = GameObject.FindGameObjectWithTag("Ads");
+	BannerAd bannerAd = ad.GetComponent<BannerAd>();
 	levelClicked = 4;
-			LevelSelectScript5.HideBanner();
+			bannerAd.HideBanner();
 	Application.LoadLevel(2);
 	}
 	}
@@ -90,10 +90,10 @@ public void Level1Button()
 		}
 		
 		else {	
-	GameObject otherObj5 = GameObject.FindGameObjectWithTag("Ads") as GameObject;
-	BannerAd LevelSelectScript5 = otherObj5.GetComponent<BannerAd>();
+	GameObject ad = GameObject.FindGameObjectWithTag("Ads");
+	BannerAd bannerAd = ad.GetComponent<BannerAd>();
 	levelClicked = 5;
-			LevelSelectScript5.HideBanner();
+			bannerAd.HideBanner();
 	Application.LoadLevel(2);
 	}
 }
@@ -105,10 +105,10 @@ public void Level1Button()
 		}
 		
 		else {	
-	GameObject otherObj5 = GameObject.FindGameObjectWithTag("Ads") as GameObject;
-	BannerAd LevelSelectScript5 = otherObj5.GetComponent<BannerAd>();
+	GameObject ad = GameObject.FindGameObjectWithTag("Ads");
+	BannerAd bannerAd = ad.GetComponent<BannerAd>();
 	levelClicked = 6;
-			LevelSelectScript5.HideBanner();
+			bannerAd.HideBanner();
 	Application.LoadLevel(2);
 	}
 }
@@ -120,10 +120,10 @@ public void Level1Button()
 		}
 		
 		else {	
-	GameObject otherObj5 = GameObject.FindGameObjectWithTag("Ads") as GameObject;
-	BannerAd LevelSelectScript5 = otherObj5.GetComponent<BannerAd>();
+	GameObject ad = GameObject.FindGameObjectWithTag("Ads");
+	BannerAd bannerAd = ad.GetComponent<BannerAd>();
 	levelClicked = 7;
-			LevelSelectScript5.HideBanner();
+			bannerAd.HideBanner();
 	Application.LoadLevel(2);
 	}
 }
@@ -227,10 +227,10 @@ public void Levels()
 	// when the menu is opened again.
 	if (Input.GetKeyDown(KeyCode.Escape)) {
 
-			GameObject otherObj5 = GameObject.FindGameObjectWithTag("Ads") as GameObject;
-			BannerAd LevelSelectScript5 = otherObj5.GetComponent<BannerAd>();
+			GameObject ad = GameObject.FindGameObjectWithTag("Ads");
+			BannerAd bannerAd = ad.GetComponent<BannerAd>();
 
-			LevelSelectScript5.DestroyAd2();
+			bannerAd.DestroyAd2();
 			Destroy(GameObject.FindGameObjectWithTag("Ads"));
 			Application.LoadLevel(0);
 			Destroy(GameObject.FindGameObjectWithTag("SelectedLevel"));
